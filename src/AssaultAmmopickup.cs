@@ -16,11 +16,11 @@ public class AssaultAmmopickup : BaseItemPubg
         if (Globalcontainer.currentAssault != null &&
             Globalcontainer.currentAssault.myIndexInPlayerWeapons == AmmoLevel)
         {
-            // Unlike the gun pickups, this adds a full clip without clamping, so ammo can end
-            // above maxAmmo; for example ammo 28, clip 30, max 30 gives 58.
+            // Like the gun pickups, this adds a full clip clamped at maxAmmo; for example ammo 28,
+            // clip 30, max 30 gives 30.
             if (FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.ammo < FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.maxAmmo)
             {
-                FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.ammo += FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.bulletsPerClip;
+                FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.ammo = Mathf.Min(FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.ammo + FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.bulletsPerClip, FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.maxAmmo);
                 Debug.Log("Pistol added little ammo !");
                 hidePickup();
                 return true;

@@ -16,11 +16,10 @@ public class PistolAmmopickup : BaseItemPubg
         if (Globalcontainer.currentPistol != null &&
             Globalcontainer.currentPistol.myIndexInPlayerWeapons == AmmoLevel)
         {
-            // A full clip is added without clamping, so ammo may exceed maxAmmo; for example 10 +
-            // 12 with max 12 gives 22.
+            // A full clip is added, clamped at maxAmmo; for example 10 + 12 with max 12 gives 12.
             if (FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.ammo < FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.maxAmmo)
             {
-                FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.ammo += FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.bulletsPerClip;
+                FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.ammo = Mathf.Min(FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.ammo + FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.bulletsPerClip, FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.maxAmmo);
                 Debug.Log("Pistol added little ammo !");
                 hidePickup();
                 return true;

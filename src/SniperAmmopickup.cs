@@ -16,11 +16,10 @@ public class SniperAmmopickup : BaseItemPubg
         if (Globalcontainer.currentSniper != null &&
             Globalcontainer.currentSniper.myIndexInPlayerWeapons == AmmoLevel)
         {
-            // A full clip is added without clamping, so ammo may exceed maxAmmo; for example 4 + 5
-            // with max 5 gives 9.
+            // A full clip is added, clamped at maxAmmo; for example 4 + 5 with max 5 gives 5.
             if (FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.ammo < FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.maxAmmo)
             {
-                FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.ammo += FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.bulletsPerClip;
+                FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.ammo = Mathf.Min(FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.ammo + FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.bulletsPerClip, FPSPlayer.currentMyPlayer.WeaponBehaviorComponent.maxAmmo);
                 Debug.Log("Pistol added little ammo !");
                 hidePickup();
                 return true;

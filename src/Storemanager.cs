@@ -8,6 +8,7 @@ public class Storemanager : MonoBehaviour {
 	public static string CharacterTopoutfit1 = "CharacterTopoutfit1";
 	public static string CharacterBottomoutfit1 = "CharacterBottomoutfit1";
 	public static string CharacterShoeoutfit1 = "CharacterShoeoutfit1";
+	public static string _sSceneToLoad = string.Empty;
 
 
 
@@ -46,10 +47,6 @@ public class Storemanager : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt(Totalavailablecash,100);
 		}
-
-		// This overwrites any saved balance with 100000 on every call, so the default of 100 above
-		// has no lasting effect.
-		PlayerPrefs.SetInt(Totalavailablecash, 100000);
 	}
 
 	public static int Gettotalcash()

@@ -616,7 +616,7 @@ public class UIcontrol : MonoBehaviour
         Text_TotalReward.text = string.Empty + _iTotalReward;
 
         // Coins are granted as soon as the page is shown, before any double-reward video.
-        StoreManager.AddCoins(_iTotalReward);
+        Storemanager.Addcashnow(_iTotalReward);
 
         if(AdManager.instance)
             AdManager.instance.RunActions(AdManager.PageType.LC, 1);
@@ -663,7 +663,7 @@ public class UIcontrol : MonoBehaviour
             MapCanvasController.mee.gameObject.SetActive(false);
 
         // The target scene name is set before LoadingScene loads.
-        StoreManager._sSceneToLoad = "Upgrade";
+        Storemanager._sSceneToLoad = "Upgrade";
         SceneManager.LoadScene("LoadingScene");
     }
 
@@ -698,7 +698,7 @@ public class UIcontrol : MonoBehaviour
         // _iTotalReward is the value set by Show_LCProperties. It is 0 if the level-complete page
         // has not been shown.
         _iTotalReward += rewardCoins;
-        StoreManager.AddCoins(_iTotalReward);
+        Storemanager.Addcashnow(_iTotalReward);
     }
     
     public void EnablePuase()

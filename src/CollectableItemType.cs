@@ -1,0 +1,8 @@
+public enum CollectableItemType
+{
+	Pistol,
+	Assault,
+	Sniper,
+	Ammopickup,
+	Healthkit
+}

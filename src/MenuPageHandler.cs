@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MenuPageHandler : MonoBehaviour
+{
+	public static bool ComingForCharcters;
+}

@@ -1,0 +1,6 @@
+public enum gunsType
+{
+	pistol,
+	assault,
+	sniper
+}
