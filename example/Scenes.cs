@@ -103,17 +103,10 @@ public static class Scenes
 		}
 
 		var guns = Page<Selectgunpage> ("GunPage");
-		guns.Gunpopup = Child ("Gunpopup", guns.gameObject);
-		guns.Gunimageinpopup = Add<Image> ("GunPopupImage", guns.Gunpopup);
-		guns.Gunpriceinpopup = Label ("GunPopupPrice", guns.Gunpopup, "");
-		guns.Gunpopup.transform.localScale = Vector3.zero;
+		(guns.Gunpopup, guns.Gunimageinpopup, guns.Gunpriceinpopup) = Popup (guns, "Gunpopup", "Gun");
 		Wire (guns);
-		guns.Allguns = Images ("GunButton", 6, guns.gameObject);
-		guns.Allgunsimages = Images ("GunImage", 6, guns.gameObject);
-		for (int i = 0; i < 6; i++) guns.Allgunsimages [i].sprite = Sprite ("Gun" + i);
-		guns.Allcoinsymbol = Images ("GunCoin", 6, guns.gameObject);
+		(guns.Allguns, guns.Allgunsimages, guns.Allcoinsymbol, guns.Allgunspricetext) = Rows (guns, "Gun", 6);
 		guns.Allgunsprices = new[] { 50, 80, 150, 300, 500, 800 };
-		guns.Allgunspricetext = Texts ("GunPrice", 6, guns.gameObject);
 		guns.Animtype = new[] { 1, 1, 0, 0, 0, 0 };
 		guns.Selectedgunimage = Sprite ("Selected");
 		guns.Defaultgunimage = Sprite ("Default");
@@ -124,33 +117,28 @@ public static class Scenes
 		OutfitPage<SelectShoes> ("ShoePage", new[] { 0, 20, 50, 120 });
 
 		var cars = Page<Selectcar> ("CarPage");
-		cars.Purchasepopup = Child ("Purchasepopup", cars.gameObject);
-		cars.Carimageforpopup = Add<Image> ("CarPopupImage", cars.Purchasepopup);
-		cars.Pricetextforpopup = Label ("CarPopupPrice", cars.Purchasepopup, "");
-		cars.Purchasepopup.transform.localScale = Vector3.zero;
+		(cars.Purchasepopup, cars.Carimageforpopup, cars.Pricetextforpopup) = Popup (cars, "Purchasepopup", "Car");
 		Wire (cars);
-		cars.Allcarbuttons = Images ("CarButton", 4, cars.gameObject);
-		cars.Allcarimages = Images ("CarImage", 4, cars.gameObject);
-		for (int i = 0; i < 4; i++) cars.Allcarimages [i].sprite = Sprite ("Car" + i);
-		cars.Allcashsymbols = Images ("CarCoin", 4, cars.gameObject);
-		cars.Allcarpricetexts = Texts ("CarPrice", 4, cars.gameObject);
+		(cars.Allcarbuttons, cars.Allcarimages, cars.Allcashsymbols, cars.Allcarpricetexts) = Rows (cars, "Car", 4);
 		cars.Allcarsprices = new[] { 50, 100, 200, 500 };
+		cars.Defaultimage = Sprite ("Default");
+		cars.SelectedImage = Sprite ("Selected");
 	}
 
 	/// <summary>The top, bottom and shoe pages share their field names.</summary>
 	static void OutfitPage<T> (string name, int[] prices) where T : MonoBehaviour
 	{
 		var page = Page<T> (name);
-		var popup = Child ("Purchasepopup", page.gameObject);
-		popup.transform.localScale = Vector3.zero;
+		var (popup, image, price) = Popup (page, "Purchasepopup", "");
 		Set (page, "Purchasepopup", popup);
-		Set (page, "Prictext", Label ("PopupPrice", popup, ""));
-		Set (page, "Topimage", Add<Image> ("PopupImage", popup));
-		Set (page, "Alltopsbuttons", Images ("Button", 4, page.gameObject));
-		Set (page, "Alltopsimages", Images ("Image", 4, page.gameObject));
-		Set (page, "Alltopspricetexts", Texts ("Price", 4, page.gameObject));
+		Set (page, "Prictext", price);
+		Set (page, "Topimage", image);
+		var (buttons, images, coins, texts) = Rows (page, "", 4);
+		Set (page, "Alltopsbuttons", buttons);
+		Set (page, "Alltopsimages", images);
+		Set (page, "Alltopspricetexts", texts);
 		Set (page, "Alltopsprices", prices);
-		Set (page, "Allcashsymbols", Images ("Coin", 4, page.gameObject));
+		Set (page, "Allcashsymbols", coins);
 		Set (page, "Defaultimage", Sprite ("Default"));
 		Set (page, "Selectedimage", Sprite ("Selected"));
 		Wire (page);
@@ -241,6 +229,22 @@ public static class Scenes
 		return go.AddComponent<T> ();
 	}
 
+	/// <summary>A shop's item rows: buttons, item images, coin icons and price texts.</summary>
+	static (Image[], Image[], Image[], Text[]) Rows (Component page, string prefix, int n)
+	{
+		Image[] images = Images (prefix + "Image", n, page.gameObject);
+		for (int i = 0; i < n; i++) images [i].sprite = Sprite (prefix + i);
+		return (Images (prefix + "Button", n, page.gameObject), images, Images (prefix + "Coin", n, page.gameObject), Texts (prefix + "Price", n, page.gameObject));
+	}
+
+	/// <summary>A shop's purchase popup, hidden by scale zero as the pages do.</summary>
+	static (GameObject, Image, Text) Popup (Component page, string name, string prefix)
+	{
+		var popup = Child (name, page.gameObject);
+		popup.transform.localScale = Vector3.zero;
+		return (popup, Add<Image> (prefix + "PopupImage", popup), Label (prefix + "PopupPrice", popup, ""));
+	}
+
 	static GameObject Child (string name, GameObject parent)
 	{
 		var go = new GameObject (name);
@@ -278,13 +282,16 @@ public static class Scenes
 
 	/// <summary>
 	/// Fills each null public GameObject or engine component field (not hidden in the inspector)
-	/// with a new child of that name; the game's own scripts are wired by hand.
+	/// with the object's own component of that type, or a new child of that name; the game's own
+	/// scripts are wired by hand.
 	/// </summary>
 	static T Wire<T> (T target) where T : Component
 	{
 		foreach (FieldInfo f in target.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance)) {
 			if (f.GetValue (target) != null || f.IsDefined (typeof (HideInInspector))) continue;
-			if (f.FieldType == typeof (GameObject)) f.SetValue (target, Child (f.Name, target.gameObject));
+			Component own = target.GetComponentsInChildren<Component> (true).FirstOrDefault (c => c.gameObject == target.gameObject && f.FieldType.IsInstanceOfType (c));
+			if (own != null) f.SetValue (target, own);
+			else if (f.FieldType == typeof (GameObject)) f.SetValue (target, Child (f.Name, target.gameObject));
 			else if (typeof (Component).IsAssignableFrom (f.FieldType) && f.FieldType.Namespace != null)
 				f.SetValue (target, Child (f.Name, target.gameObject).AddComponent (f.FieldType));
 		}

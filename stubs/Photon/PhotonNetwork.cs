@@ -36,8 +36,12 @@ public static class PhotonNetwork
 	public static Room room { get; private set; }
 	public static bool isMasterClient { get { return true; } }
 
-	/// <summary>No other client has a room open here, so a random join always fails.</summary>
-	public static void JoinRandomRoom () { Engine.Broadcast ("OnPhotonRandomJoinFailed"); }
+	/// <summary>The only room here is this client's own: a random join finds it only while it is open.</summary>
+	public static void JoinRandomRoom ()
+	{
+		if (room != null && room.IsOpen && room.IsVisible) JoinRoom (room.Name);
+		else Engine.Broadcast ("OnPhotonRandomJoinFailed");
+	}
 
 	public static void CreateRoom (string roomName) { JoinRoom (string.IsNullOrEmpty (roomName) ? "Room" + ++rooms : roomName); }
 
