@@ -58,7 +58,6 @@ namespace UnityEngine
 		internal bool activeSelfField = true, keptOnLoad, asset;
 		public Transform transform { get; private set; }
 
-		public GameObject () : this ("New Game Object") { }
 		public GameObject (string name)
 		{
 			this.name = name;
