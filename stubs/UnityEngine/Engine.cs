@@ -43,7 +43,7 @@ namespace UnityEngine
 			for (int n = 0; n < frames; n++) {
 				frame++;
 				RunStarts ();
-				foreach (var c in Live ()) if (!c.destroyed) Call (c, "Update");
+				foreach (var c in Scripts ().Where (c => c.started && c.enableCalled)) if (!c.destroyed) Call (c, "Update");
 				foreach (var i in invokes.Where (i => i.due <= frame).ToArray ()) {
 					invokes.Remove (i);
 					if (i.owner) Call (i.owner, i.method);
@@ -62,15 +62,14 @@ namespace UnityEngine
 			Resources.prefabs.Clear ();
 		}
 
-		static IEnumerable<MonoBehaviour> Live ()
+		static MonoBehaviour[] Scripts ()
 		{
-			return sceneObjects ().SelectMany (g => g.components).OfType<MonoBehaviour> ()
-				.Where (c => c.started && c.enableCalled).ToArray ();
+			return sceneObjects ().SelectMany (g => g.components).OfType<MonoBehaviour> ().ToArray ();
 		}
 
 		static void RunStarts ()
 		{
-			foreach (var c in sceneObjects ().SelectMany (g => g.components).OfType<MonoBehaviour> ().ToArray ()) {
+			foreach (var c in Scripts ()) {
 				if (c.started || !c.enableCalled || c.destroyed) continue;
 				c.started = true;
 				Call (c, "Start");

@@ -176,8 +176,6 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class Coroutine { }
-
 	public class MonoBehaviour : Behaviour
 	{
 		/// <summary>Runs the method of that name, public or not, after the delay.</summary>
@@ -185,11 +183,7 @@ namespace UnityEngine
 		public void CancelInvoke () { Engine.invokes.RemoveAll (i => i.owner == this); }
 
 		/// <summary>Runs the routine now up to its first yield, then on later frames.</summary>
-		public Coroutine StartCoroutine (IEnumerator routine)
-		{
-			Engine.StartRoutine (this, routine);
-			return new Coroutine ();
-		}
+		public void StartCoroutine (IEnumerator routine) { Engine.StartRoutine (this, routine); }
 		public void StopCoroutine (IEnumerator routine) { Engine.routines.RemoveAll (r => r.it == routine); }
 	}
 }
