@@ -64,8 +64,9 @@ public class CharacterOutfits : MonoBehaviour
 	
 	void OnDisable()
 	{
-		// Clears the static reference, even if another outfit has since set it.
-		Currentcharacteroutfirref = null;
+		// Clears the static reference only while it is still this outfit's.
+		if (Currentcharacteroutfirref == this)
+			Currentcharacteroutfirref = null;
 			   
 	}
 

@@ -77,9 +77,14 @@ public class SelectBottoms : MonoBehaviour
 						Alltopsimages [i].sprite = _Characteroutfirref.Pants [i];
 				}
 				CheckallcharacterBottomsnow ();
-				// SelectedBottomvalue is static and shared by all characters, so it may point at
-				// an item this character has not bought.
-				Alltopsbuttons [SelectedBottomvalue].sprite = Selectedimage;
+				// SelectedBottomvalue is static and shared by all characters, so the buttons are reset
+				// and it is highlighted only when this character owns that item.
+				for (int i = 0; i < Alltopsbuttons.Length; i++) {
+						Alltopsbuttons [i].sprite = Defaultimage;
+				}
+				if (CheckBottomStatus (SelectedBottomvalue)) {
+						Alltopsbuttons [SelectedBottomvalue].sprite = Selectedimage;
+				}
 		}
 
 
@@ -151,6 +156,7 @@ public class SelectBottoms : MonoBehaviour
 								Allcashsymbols[i].enabled=false;
 						} else {
 								Alltopspricetexts [i].text = Alltopsprices [i].ToString ();
+								Allcashsymbols[i].enabled=true;
 						}
 				}
 		}

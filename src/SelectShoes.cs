@@ -74,9 +74,14 @@ public class SelectShoes : MonoBehaviour
 						Alltopsimages [i].sprite = _Characteroutfirref.Shoes [i];
 				}
 				CheckallcharacterShoesnow ();
-				// SelectedShowvalue is static and shared by all characters, so it may point at a
-				// pair this character has not bought.
-				Alltopsbuttons [SelectedShowvalue].sprite = Selectedimage;
+				// SelectedShowvalue is static and shared by all characters, so the buttons are reset
+				// and it is highlighted only when this character owns that pair.
+				for (int i = 0; i < Alltopsbuttons.Length; i++) {
+						Alltopsbuttons [i].sprite = Defaultimage;
+				}
+				if (CheckShoeStatus (SelectedShowvalue)) {
+						Alltopsbuttons [SelectedShowvalue].sprite = Selectedimage;
+				}
 		}
 
 
@@ -146,6 +151,7 @@ public class SelectShoes : MonoBehaviour
 								Allcashsymbols[i].enabled=false;
 						} else {
 								Alltopspricetexts [i].text = Alltopsprices [i].ToString ();
+								Allcashsymbols[i].enabled=true;
 						}
 				}
 		}

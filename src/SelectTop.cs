@@ -77,9 +77,14 @@ public class SelectTop : MonoBehaviour
 						Alltopsimages [i].sprite = _Characteroutfirref.Shirts [i];
 				}
 				Checkallcharactertopsnow ();
-				// Selectedtopvalue is static and shared across characters, so it may point at a
-				// shirt this one does not own.
-				Alltopsbuttons [Selectedtopvalue].sprite = Selectedimage;
+				// Selectedtopvalue is static and shared by all characters, so the buttons are reset
+				// and it is highlighted only when this character owns that shirt.
+				for (int i = 0; i < Alltopsbuttons.Length; i++) {
+						Alltopsbuttons [i].sprite = Defaultimage;
+				}
+				if (CheckTopStatus (Selectedtopvalue)) {
+						Alltopsbuttons [Selectedtopvalue].sprite = Selectedimage;
+				}
 		}
 
 
@@ -146,6 +151,7 @@ public class SelectTop : MonoBehaviour
 								Allcashsymbols[i].enabled=false;
 						} else {
 								Alltopspricetexts [i].text = Alltopsprices [i].ToString ();
+								Allcashsymbols[i].enabled=true;
 						}
 				}
 		}

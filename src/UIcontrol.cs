@@ -696,9 +696,9 @@ public class UIcontrol : MonoBehaviour
         // The button is hidden first so the reward cannot be claimed twice from it.
         mg_BtnDbleReward.SetActive(false);
         // _iTotalReward is the value set by Show_LCProperties. It is 0 if the level-complete page
-        // has not been shown.
+        // has not been shown. That total was paid with the page, so only the video's coins are added.
         _iTotalReward += rewardCoins;
-        Storemanager.Addcashnow(_iTotalReward);
+        Storemanager.Addcashnow(rewardCoins);
     }
     
     public void EnablePuase()

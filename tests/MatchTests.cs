@@ -226,7 +226,7 @@ public class MatchTests : GameTest
 	{
 		Run ("Characterselection.GotToGame", "UIcontrol.ShowLC", "wait 0.1", "UIcontrol.Btn_DbleReward");
 		Assert.False (Hud.mg_BtnDbleReward.activeSelf);
-		Assert.Equal (100 + 10500 + 2 * 10500, Cash);
+		Assert.Equal (100 + 2 * 10500, Cash);
 	}
 
 	[Fact]

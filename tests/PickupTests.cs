@@ -60,13 +60,20 @@ public class PickupTests : GameTest
 		Assert.Equal (30, Held.ammo);
 		Assert.False (Shown ("Rifle1Ammo"));
 
-		// A full pistol: the box stays until tapped, then goes into the bag.
-		Run ("walk Pistol1", "walk Pistol1Ammo");
-		Assert.True (Shown ("Pistol1Ammo"));
-		Assert.DoesNotContain (Item ("Pistol1Ammo"), bag);
-		Run ("Assignweaponimage.Clickonitem");
-		Assert.Contains (Item ("Pistol1Ammo"), bag);
+		// A pistol below its max takes a clip, clamped (20 + 12, max 24).
+		Run ("walk Pistol1");
+		Held.ammo = 20;
+		Run ("walk Pistol1Ammo");
+		Assert.Equal (24, Held.ammo);
 		Assert.False (Shown ("Pistol1Ammo"));
+
+		// A full pistol: the box stays until tapped, then goes into the bag.
+		Run ("walk Pistol2", "walk Pistol2Ammo");
+		Assert.True (Shown ("Pistol2Ammo"));
+		Assert.DoesNotContain (Item ("Pistol2Ammo"), bag);
+		Run ("Assignweaponimage.Clickonitem");
+		Assert.Contains (Item ("Pistol2Ammo"), bag);
+		Assert.False (Shown ("Pistol2Ammo"));
 		Assert.Equal (24, Held.ammo);
 
 		// No sniper held: only a tap takes the box.
