@@ -71,7 +71,7 @@ public class UIcontrol : MonoBehaviour
         // Pools five pickup rows. AddUItem's Indexvalue must stay within 0..4.
         for (int i = 0; i < 5; i++)
 		{
-			GameObject currentitem = Instantiate(Weaponprefab) as GameObject;
+			GameObject currentitem = Instantiate(Weaponprefab);
 			currentitem.transform.SetParent(Contentobjparent.transform);
 			currentitem.transform.localPosition = Vector3.zero;
 			currentitem.transform.localScale = Vector3.one;
@@ -82,7 +82,7 @@ public class UIcontrol : MonoBehaviour
 		// Pools thirteen bag rows. ShowBagnow can fill at most this many non-null bag entries.
 		for(int j=0;j<13;j++)
 		{
-			GameObject currentitemInbag = Instantiate(Bagitemprefab) as GameObject;
+			GameObject currentitemInbag = Instantiate(Bagitemprefab);
 			currentitemInbag.transform.SetParent(BagContentobj.transform);
 			currentitemInbag.transform.localPosition = Vector3.zero;
 			currentitemInbag.transform.localScale = Vector3.one;
