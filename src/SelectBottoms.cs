@@ -167,8 +167,8 @@ public class SelectBottoms : MonoBehaviour
 		bool CheckBottomStatus (int indexnumber)
 		{
 				string _character = "CharacterBottomoutfit" + CharacterNumber;
-				char[] _charactertopsstatus = PlayerPrefs.GetString (_character).ToCharArray ();
-				if (_charactertopsstatus [indexnumber] == '1') {
+				char[] _characterbottomsstatus = PlayerPrefs.GetString (_character).ToCharArray ();
+				if (_characterbottomsstatus [indexnumber] == '1') {
 						return true;
 				}
 				return false;
@@ -180,9 +180,9 @@ public class SelectBottoms : MonoBehaviour
 		void UnlockBottomnow (int indexvalue)
 		{
 				string 	_character 				   = "CharacterBottomoutfit" + CharacterNumber;
-				char[] 	_charactertopsstatus	   = PlayerPrefs.GetString (_character).ToCharArray ();
-				_charactertopsstatus [indexvalue]  = '1';
-				PlayerPrefs.SetString (_character, new string (_charactertopsstatus));
+				char[] 	_characterbottomsstatus	   = PlayerPrefs.GetString (_character).ToCharArray ();
+				_characterbottomsstatus [indexvalue]  = '1';
+				PlayerPrefs.SetString (_character, new string (_characterbottomsstatus));
 		}
 	//ShowPages	
 		public void ShowShoespage(){

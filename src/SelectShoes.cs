@@ -26,7 +26,7 @@ public class SelectShoes : MonoBehaviour
 		public Canvas Thiscanvas;
 		public CanvasScaler Thiscanvascaler;
 		public GraphicRaycaster Thisgraphicraycaster;
-		public static int SelectedShowvalue=0;
+		public static int SelectedShoevalue=0;
 		private int tempselectindex;
 		private int tempindexvalue;
 
@@ -74,13 +74,13 @@ public class SelectShoes : MonoBehaviour
 						Alltopsimages [i].sprite = _Characteroutfirref.Shoes [i];
 				}
 				CheckallcharacterShoesnow ();
-				// SelectedShowvalue is static and shared by all characters, so the buttons are reset
+				// SelectedShoevalue is static and shared by all characters, so the buttons are reset
 				// and it is highlighted only when this character owns that pair.
 				for (int i = 0; i < Alltopsbuttons.Length; i++) {
 						Alltopsbuttons [i].sprite = Defaultimage;
 				}
-				if (CheckShoeStatus (SelectedShowvalue)) {
-						Alltopsbuttons [SelectedShowvalue].sprite = Selectedimage;
+				if (CheckShoeStatus (SelectedShoevalue)) {
+						Alltopsbuttons [SelectedShoevalue].sprite = Selectedimage;
 				}
 		}
 
@@ -99,8 +99,8 @@ public class SelectShoes : MonoBehaviour
 						for (int i = 0; i < Alltopsbuttons.Length; i++) {
 								Alltopsbuttons [i].sprite = Defaultimage;
 						}
-						SelectedShowvalue = indexvalue;
-						Alltopsbuttons [SelectedShowvalue].sprite = Selectedimage;
+						SelectedShoevalue = indexvalue;
+						Alltopsbuttons [SelectedShoevalue].sprite = Selectedimage;
 						tempselectindex=indexvalue;
 				} else {
 						Purchasepopup.transform.localScale = Vector3.one;
@@ -122,7 +122,7 @@ public class SelectShoes : MonoBehaviour
 						// Set before closing the popup, since closing reverts the model to
 						// tempselectindex.
 						tempselectindex=tempindexvalue;
-						SelectedShowvalue = tempindexvalue;
+						SelectedShoevalue = tempindexvalue;
 						ClosePurchasepopupnow ();
 						// Cash is deducted only after the item is marked unlocked.
 						Storemanager.Deductcashnow (Alltopsprices [tempindexvalue]);
@@ -140,8 +140,8 @@ public class SelectShoes : MonoBehaviour
 				if (_Characteroutfirref) {
 						_Characteroutfirref.CheckShoesNow (tempselectindex);
 				}
-				tempselectindex=SelectedShowvalue;
-				tempindexvalue=SelectedShowvalue;
+				tempselectindex=SelectedShoevalue;
+				tempindexvalue=SelectedShoevalue;
 		}
 	void CheckallcharacterShoesnow ()
 		{
@@ -161,8 +161,8 @@ public class SelectShoes : MonoBehaviour
 	bool CheckShoeStatus (int indexnumber)
 		{
 				string _character = "CharacterShoeoutfit" + CharacterNumber;
-				char[] _charactertopsstatus = PlayerPrefs.GetString (_character).ToCharArray ();
-				if (_charactertopsstatus [indexnumber] == '1') {
+				char[] _charactershoesstatus = PlayerPrefs.GetString (_character).ToCharArray ();
+				if (_charactershoesstatus [indexnumber] == '1') {
 						return true;
 				}
 				return false;
@@ -170,9 +170,9 @@ public class SelectShoes : MonoBehaviour
 		void UnlockShoesnow (int indexvalue)
 		{
 				string 	_character 				   = "CharacterShoeoutfit" + CharacterNumber;
-				char[] 	_charactertopsstatus	   = PlayerPrefs.GetString (_character).ToCharArray ();
-				_charactertopsstatus [indexvalue]  = '1';
-				PlayerPrefs.SetString (_character, new string (_charactertopsstatus));
+				char[] 	_charactershoesstatus	   = PlayerPrefs.GetString (_character).ToCharArray ();
+				_charactershoesstatus [indexvalue]  = '1';
+				PlayerPrefs.SetString (_character, new string (_charactershoesstatus));
 		}
 	//ShowPages	
 

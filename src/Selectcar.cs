@@ -115,8 +115,8 @@ public class Selectcar : MonoBehaviour
 	{
 		
 		// A single shared key, so a car bought with one character is unlocked for all.
-		char[] _Caroutfitstauts = PlayerPrefs.GetString (Storemanager.AllCarsstauts).ToCharArray ();
-		if (_Caroutfitstauts [indexvalue] == '1') {
+		char[] _Carstauts = PlayerPrefs.GetString (Storemanager.AllCarsstauts).ToCharArray ();
+		if (_Carstauts [indexvalue] == '1') {
 			return true;
 		}
 		return false;

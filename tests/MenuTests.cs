@@ -13,7 +13,7 @@ public class MenuTests : GameTest
 	public MenuTests ()
 	{
 		// A first start: the shops' static picks begin at 0, as Characternumber does.
-		SelectTop.Selectedtopvalue = SelectBottoms.SelectedBottomvalue = SelectShoes.SelectedShowvalue = 0;
+		SelectTop.Selectedtopvalue = SelectBottoms.SelectedBottomvalue = SelectShoes.SelectedShoevalue = 0;
 	}
 
 	/// <summary>The menu pages whose canvas is on.</summary>
