@@ -135,9 +135,9 @@ public class Characterselection : MonoBehaviour
 	//Guns Equipment functions
 	public void Setgunsnow (CharacterOutfits charobj)
 	{
-		Setparenow (Snipergroupobj, charobj.Snipergrp);
-		Setparenow (Assaultgrpobj, charobj.Assaultgrp);
-		Setparenow (Pistolgrp, charobj.Pistogrp);
+		Setparentnow (Snipergroupobj, charobj.Snipergrp);
+		Setparentnow (Assaultgrpobj, charobj.Assaultgrp);
+		Setparentnow (Pistolgrp, charobj.Pistogrp);
 	}
 
 	public void Enableguns (int indexvalue)
@@ -155,9 +155,9 @@ public class Characterselection : MonoBehaviour
 	/// Reparents under the target and resets scale, position and rotation so the gun group sits at
 	/// the new parent's origin.
 	/// </summary>
-	void Setparenow (GameObject obj, GameObject obj1)
+	void Setparentnow (GameObject obj, GameObject parentobj)
 	{
-		obj.transform.parent = obj1.transform;
+		obj.transform.parent = parentobj.transform;
 		obj.transform.localScale = Vector3.one;
 		obj.transform.localPosition = Vector3.zero;
 		obj.transform.localEulerAngles = Vector3.zero;

@@ -52,7 +52,7 @@ public class NetworkTimers_zenritro : MonoBehaviour
 
 
 	#region shootStartLogic
-	static IEnumerator ShoottartCountDown ()
+	static IEnumerator ShootStartCountDown ()
 	{
 		while (shootStartTick > 0) {
 			yield return tempWait;
@@ -121,7 +121,7 @@ public class NetworkTimers_zenritro : MonoBehaviour
 
 	static void startShootTimer ()
 	{
-		shootStartCoroutinefun = ShoottartCountDown ();
+		shootStartCoroutinefun = ShootStartCountDown ();
 		mee.StartCoroutine (shootStartCoroutinefun);
 	}
 

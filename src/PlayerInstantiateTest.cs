@@ -12,8 +12,7 @@ public class PlayerInstantiateTest : MonoBehaviour
 	{
 		startTimeOfInstantiate = Time.realtimeSinceStartup;
 		for (int i = 0; i < allCharRef.Count; i++) {
-			GameObject obj = Instantiate (allCharRef [i]);
-			allPrefabs.Add (obj);
+			allPrefabs.Add (Instantiate (allCharRef [i]));
 		}
 		float timeTook = Time.realtimeSinceStartup - startTimeOfInstantiate;
 		Debug.Log ("timeTook=" + timeTook);

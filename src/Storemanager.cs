@@ -59,10 +59,10 @@ public class Storemanager : MonoBehaviour {
 		PlayerPrefs.SetInt(Totalavailablecash, (Gettotalcash() + amouttobeadd));
 	}
 
-	public static void Deductcashnow(int amouttobeadd)
+	public static void Deductcashnow(int amounttodeduct)
 	{
 		// There is no lower bound here. Callers check the balance first.
-		PlayerPrefs.SetInt(Totalavailablecash, (Gettotalcash() - amouttobeadd));
+		PlayerPrefs.SetInt(Totalavailablecash, (Gettotalcash() - amounttodeduct));
 	}
 
 	public static bool CheckSufficientCashAvailableornot(int amouttocheck)
